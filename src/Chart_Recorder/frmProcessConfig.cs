@@ -1425,13 +1425,11 @@ namespace Chart_Recorder
 			{
 				for (int j=0; j < m_devspec[i].DIO_count; j++)
 				{
-					// The query always asks about port 0 and does not depend on j, so every line
-					// of a device gets the same result.
 					int result = 
 						EDRE.API.EDRE_Query(
 							m_devspec[i].serialnumber,
 							EDRE.QUERY.DIOQRYPORT,
-							0);
+							j);
 
 					if(result == EDRE.CONSTANT.DIOINANDOUT)
 					{
@@ -1461,7 +1459,7 @@ namespace Chart_Recorder
 						EDRE.API.EDRE_Query(
 						temp.serial_number,
 						EDRE.QUERY.DIOQRYPORT,
-						0);
+						temp.chan_number);
 
 					if(result == EDRE.CONSTANT.DIOINANDOUT)
 					{
