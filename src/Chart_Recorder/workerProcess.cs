@@ -69,6 +69,7 @@ namespace Chart_Recorder
 					m_process[i].chart.Show();
 					m_process[i].output.count = m_process[i].listchan.Count;
 					m_process[i].output.title = m_process[i].name;
+					m_process[i].output.description.Clear();
 					for(int j=0;j<m_process[i].listchan.Count;j++)
 						m_process[i].output.description.Add(((INPUT_CHANNEL)m_process[i].listchan[j]).description);
 
