@@ -970,9 +970,9 @@ namespace Chart_Recorder
 			saveFileDialog1.InitialDirectory = m_rootDirectory;
 			if(saveFileDialog1.ShowDialog() == DialogResult.OK)
 			{
-				// For a path such as C:\Data\test.crp, index points just past the last backslash.
-				// The folder becomes C:\Data\ and the file becomes test.crp.
-				int index = saveFileDialog1.FileName.LastIndexOf("\\") + 1;
+				// For a path such as /data/test.crp, index points just past the last separator.
+				// The folder becomes /data/ and the file becomes test.crp.
+				int index = saveFileDialog1.FileName.LastIndexOf(Path.DirectorySeparatorChar) + 1;
 				m_rootDirectory = saveFileDialog1.FileName.Substring(0, index);
 				
 				m_project.file = saveFileDialog1.FileName.Substring(index);
@@ -981,7 +981,7 @@ namespace Chart_Recorder
 				m_project.name = saveFileDialog1.FileName.Substring(index ,(saveFileDialog1.FileName.Length - (index + 4))); //crp
 				// Project files live in a subfolder named after the project, under the folder
 				// chosen in the dialog.
-				m_projectDirectory = m_rootDirectory + m_project.name + "\\";
+				m_projectDirectory = m_rootDirectory + m_project.name + Path.DirectorySeparatorChar;
 				System.IO.Directory.CreateDirectory(m_projectDirectory);
 
 				/* Create Log File */
@@ -1175,7 +1175,7 @@ namespace Chart_Recorder
 					LoadFailed = true;
 				}
 				/* Load the Event list file */
-				m_projectDirectory = m_rootDirectory + m_project.name + "\\";
+				m_projectDirectory = m_rootDirectory + m_project.name + Path.DirectorySeparatorChar;
 				try
 				{
 					reader = new XmlTextReader(m_projectDirectory + "events.cre");
@@ -1380,17 +1380,19 @@ namespace Chart_Recorder
 										}
 										if((reader.Name == "argument") && (reader.NodeType == XmlNodeType.Element))
 										{
+											bool empty = reader.IsEmptyElement;
 											if(!reader.Read())
 												throw new ApplicationException();
 							
-											// An event is added to the list only when its argument
-											// text is read, so argument must stay the last field
-											// SaveProject writes for each event. The same EVENT
-											// value is reused for every event, so a field missing
-											// from one event keeps the value of the one before.
-											if(reader.NodeType == XmlNodeType.Text)
+											// An event is added to the list when its argument is
+											// read, empty or not, so argument must stay the last
+											// field SaveProject writes for each event. The same
+											// EVENT value is reused for every event, so a field
+											// missing from one event keeps the value of the one
+											// before.
+											if(empty || reader.NodeType == XmlNodeType.Text)
 											{
-												temp_Event.argument = reader.Value;
+												temp_Event.argument = empty ? "" : reader.Value;
 												m_events.Add(temp_Event);
 	                                            
 												binloop = true;
@@ -1417,7 +1419,7 @@ namespace Chart_Recorder
 				/* Load the Input list file */
 				for(n = 0; n < m_project.processCount; n++)
 				{
-					m_projectDirectory = m_rootDirectory + m_project.name + "\\";
+					m_projectDirectory = m_rootDirectory + m_project.name + Path.DirectorySeparatorChar;
 					// Each process is rebuilt from the name stored in the project file, and its
 					// .crc file is opened by that name. Renaming a process changes which file is
 					// read.
@@ -1629,7 +1631,7 @@ namespace Chart_Recorder
 							
 													if(reader.NodeType == XmlNodeType.Text)
 													{
-														temp_Channel.event_high = XmlConvert.ToInt32(reader.Value);
+														temp_Channel.event_high = XmlConvert.ToDouble(reader.Value);
 													}
 												}
 												if((reader.Name == "event_low") && (reader.NodeType == XmlNodeType.Element))
@@ -1639,7 +1641,7 @@ namespace Chart_Recorder
 							
 													if(reader.NodeType == XmlNodeType.Text)
 													{
-														temp_Channel.event_low = XmlConvert.ToInt32(reader.Value);
+														temp_Channel.event_low = XmlConvert.ToDouble(reader.Value);
 													}
 												}
 												if((reader.Name == "offset") && (reader.NodeType == XmlNodeType.Element))
@@ -1649,7 +1651,7 @@ namespace Chart_Recorder
 							
 													if(reader.NodeType == XmlNodeType.Text)
 													{
-														temp_Channel.offset = XmlConvert.ToInt32(reader.Value);
+														temp_Channel.offset = XmlConvert.ToSingle(reader.Value);
 													}
 												}
 												if((reader.Name == "multiplier") && (reader.NodeType == XmlNodeType.Element))
@@ -1664,7 +1666,7 @@ namespace Chart_Recorder
 													// is.
 													if(reader.NodeType == XmlNodeType.Text)
 													{
-														temp_Channel.multiplier = XmlConvert.ToInt32(reader.Value);
+														temp_Channel.multiplier = XmlConvert.ToSingle(reader.Value);
 														m_process[n].listchan.Add(temp_Channel);
 														binloop = true;
 													}
@@ -2122,7 +2124,7 @@ namespace Chart_Recorder
 				m_workerProcess.ClearProcesses();
 				listHistory.Items.Clear();
 
-				m_projectDirectory = m_rootDirectory + m_project.name + "\\";
+				m_projectDirectory = m_rootDirectory + m_project.name + Path.DirectorySeparatorChar;
 				System.IO.Directory.CreateDirectory(m_projectDirectory);
 
 				/* Create Log File */
