@@ -2243,9 +2243,8 @@ namespace Chart_Recorder
 			switch(toolBar1.Buttons.IndexOf(e.Button))
 			{
 				case 0:
-					// The toolbar Open and Save skip the "stop first" check that the menu handlers
-					// make.
-					LoadProject();
+					// The toolbar Open makes the menu's "stop first" check.
+					menuItem10_Click(sender, e);
 					break;
 				case 1:
 					SaveProject();
