@@ -53,6 +53,71 @@ namespace Chart_Recorder.Tests
 			return dir;
 		}
 
+		/// <summary>
+		/// A main window with a new project named name.
+		/// </summary>
+		public static frmMain NewProject(string name)
+		{
+			frmMain main = new frmMain();
+			main.Show();
+			Answer(typeof(frmNewProject), (Action<Form>)(f => { Get<TextBox>(f, "txtProject").Text = name; Click(f, "btnCreate"); }));
+			Click(main, "btnnewproject");
+			return main;
+		}
+
+		/// <summary>
+		/// Project > Add process: the name, then the process dialog set up by configure and accepted.
+		/// </summary>
+		public static void AddProcess(frmMain main, string name, Action<Form> configure)
+		{
+			Answer(typeof(frmAddProcess), (Action<Form>)(f => { Get<TextBox>(f, "txtProcess").Text = name; Click(f, "btnCreate"); }),
+				typeof(frmProcessConfig), (Action<Form>)(f => { configure(f); Click(f, "btnAccept"); }));
+			Click(main, "btnAddProcess");
+		}
+
+		/// <summary>
+		/// Selects a channel in System Resources (kind 0 analog, 1 temperature, 2 digital, 3
+		/// counter) and adds it.
+		/// </summary>
+		public static void AddChannel(Form config, int board, int kind, int channel)
+		{
+			TreeView tree = Get<TreeView>(config, "devTree");
+			tree.SelectedNode = tree.Nodes[board].Nodes[kind].Nodes[channel];
+			Click(config, "btnAdd");
+		}
+
+		public static void Interval(Form config, int sec, int tenths)
+		{
+			Get<NumericUpDown>(config, "sec").Value = sec;
+			Get<NumericUpDown>(config, "msec").Value = tenths;
+		}
+
+		public static string History(frmMain main)
+		{
+			return string.Join("\n", ToList(Get<ListBox>(main, "listHistory").Items));
+		}
+
+		/// <summary>
+		/// The worker's copy of process slot i.
+		/// </summary>
+		public static PROCESS Worker(int i)
+		{
+			return ((PROCESS[])typeof(workerprocess).GetField("m_process", ANY).GetValue(null))[i];
+		}
+
+		public static string[] Legend(frmChart chart)
+		{
+			return Get<string[]>(Get<object>(chart, "stripChart"), "m_names");
+		}
+
+		static List<string> ToList(ListBox.ObjectCollection items)
+		{
+			List<string> list = new List<string>();
+			foreach (object o in items)
+				list.Add(o.ToString());
+			return list;
+		}
+
 		static List<Form> ToList(FormCollection forms)
 		{
 			List<Form> list = new List<Form>();
