@@ -49,6 +49,9 @@ namespace Chart_Recorder.Tests
 			typeof(frmMain).GetField("m_project", ANY).SetValue(null, new PROJECT());
 			typeof(workerprocess).GetField("m_process", ANY).SetValue(null, new PROCESS[10]);
 			typeof(workerprocess).GetField("m_processCount", ANY).SetValue(null, 0);
+			typeof(workerprocess).GetField("m_busy", ANY).SetValue(null, false);
+			Get<System.Collections.Queue>(typeof(workerprocess), "m_processQueue").Clear();
+			Get<System.Collections.Queue>(typeof(workerprocess), "m_eventQueue").Clear();
 			frmMain.m_projectDirectory = dir + Path.DirectorySeparatorChar;
 			return dir;
 		}
@@ -105,6 +108,11 @@ namespace Chart_Recorder.Tests
 			return ((PROCESS[])typeof(workerprocess).GetField("m_process", ANY).GetValue(null))[i];
 		}
 
+		public static int Samples(frmChart chart)
+		{
+			return Get<System.Collections.ArrayList>(Get<object>(chart, "stripChart"), "m_samples").Count;
+		}
+
 		public static string[] Legend(frmChart chart)
 		{
 			return Get<string[]>(Get<object>(chart, "stripChart"), "m_names");
@@ -126,9 +134,26 @@ namespace Chart_Recorder.Tests
 			return list;
 		}
 
+		/// <summary>
+		/// A field of o, or a static field of the type o.
+		/// </summary>
 		public static T Get<T>(object o, string name)
 		{
-			return (T)o.GetType().GetField(name, ANY).GetValue(o);
+			System.Type type = (o is System.Type) ? (System.Type)o : o.GetType();
+			return (T)type.GetField(name, ANY).GetValue(o);
+		}
+
+		/// <summary>
+		/// Lets the window's thread run for ms milliseconds.
+		/// </summary>
+		public static void Pump(int ms)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(ms);
+			while (DateTime.Now < end)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
 		}
 
 		public static object Call(object o, string name, params object[] args)
