@@ -1178,7 +1178,7 @@ namespace Chart_Recorder
 				m_projectDirectory = m_rootDirectory + m_project.name + Path.DirectorySeparatorChar;
 				try
 				{
-					reader = new XmlTextReader(m_projectDirectory + "events.cre");
+					reader = new XmlTextReader(File.OpenRead(m_projectDirectory + "events.cre"));
 					reader.XmlResolver = null;
 			
 					while(reader.Read())
@@ -1428,7 +1428,7 @@ namespace Chart_Recorder
 
 					try
 					{
-						reader = new XmlTextReader(m_projectDirectory + m_project.processname[n] + ".crc");
+						reader = new XmlTextReader(File.OpenRead(m_projectDirectory + m_project.processname[n] + ".crc"));
 						reader.XmlResolver = null;
 			
 						while(reader.Read())

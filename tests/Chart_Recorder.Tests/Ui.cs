@@ -89,6 +89,42 @@ namespace Chart_Recorder.Tests
 			Click(config, "btnAdd");
 		}
 
+		/// <summary>
+		/// Accepts a file dialog with the file name it was given.
+		/// </summary>
+		public static void AcceptFile(Form dialog)
+		{
+			foreach (Control c in dialog.Controls)
+			{
+				if (c is Button && (c.Text == "Open" || c.Text == "Save"))
+				{
+					((Button)c).PerformClick();
+					return;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Answers the next message box with OK and gives its text.
+		/// </summary>
+		public static Func<string> Message()
+		{
+			string text = null;
+			Answer(typeof(MessageBox), (Action<Form>)(f => { text = Get<string>(f, "msgbox_text"); f.DialogResult = DialogResult.OK; }));
+			return () => text;
+		}
+
+		/// <summary>
+		/// Every field of a struct, an empty string and null alike.
+		/// </summary>
+		public static string Fields(object o)
+		{
+			string text = "";
+			foreach (FieldInfo f in o.GetType().GetFields())
+				text += f.Name + "=" + (f.GetValue(o) ?? "") + ";";
+			return text;
+		}
+
 		public static void Interval(Form config, int sec, int tenths)
 		{
 			Get<NumericUpDown>(config, "sec").Value = sec;
