@@ -2319,6 +2319,8 @@ namespace Chart_Recorder
 			m_project.file = "";
 			m_project.name = "";
 			m_project.log = "";
+			// The events belong to the project; Open adds the opened project's events to the list.
+			m_events.Clear();
 
 			AddHistory("Close project");
 			UpdateDisplayInfo();
