@@ -63,15 +63,12 @@ namespace EagleChart
 
 		/***********************************************************
 		 * SetTraces()
-		 *	One trace per name; the samples drawn so far are dropped
+		 *	One trace per name
 		 ***********************************************************/
 		public void SetTraces(string[] names)
 		{
 			lock(m_samples)
-			{
 				m_names = names;
-				m_samples.Clear();
-			}
 			Invalidate();
 		}
 
