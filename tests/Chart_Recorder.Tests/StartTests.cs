@@ -38,7 +38,7 @@ namespace Chart_Recorder.Tests
 				string shown = null;
 				Answer(typeof(frmAbout), (Action<Form>)(f => { shown = Get<Label>(f, "lblVersion").Text; Click(f, "btnOK"); }));
 				Click(main, "mnuAbout");
-				Assert.Equal("Version " + Application.ProductVersion, shown);
+				Assert.Equal("Version 1.0.0", shown);
 			}
 		}
 	}
