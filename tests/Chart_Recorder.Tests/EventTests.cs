@@ -75,11 +75,11 @@ namespace Chart_Recorder.Tests
 				});
 				Click(main, "btnStart");
 				Pump(500);
-				File.WriteAllText("boards.txt", Boards(3000000));
+				SetBoards(3000000);
 				Pump(600);
 				Assert.Equal(1, Port(BOARD1, 1));
 				Assert.Equal(1, frmMain.m_DeviceSpec[0].dio[1].dio);
-				File.WriteAllText("boards.txt", Boards(200000));
+				SetBoards(200000);
 				Pump(800);
 				Click(main, "btnStop");
 

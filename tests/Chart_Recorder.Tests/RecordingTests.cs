@@ -33,7 +33,7 @@ namespace Chart_Recorder.Tests
 				Click(main, "btnStart");
 				chart.Close();
 				Pump(700);
-				File.WriteAllText("boards.txt", Boards(2500000));
+				SetBoards(2500000);
 				Pump(1000);
 				Click(main, "btnStop");
 				Pump(1100);

@@ -32,6 +32,15 @@ namespace Chart_Recorder.Tests
 		}
 
 		/// <summary>
+		/// Replaces the board file at once, so the stand-in never reads it half written.
+		/// </summary>
+		public static void SetBoards(int ain0)
+		{
+			File.WriteAllText("boards.new", Boards(ain0));
+			File.Replace("boards.new", "boards.txt", null);
+		}
+
+		/// <summary>
 		/// A fresh folder as the working folder, the sample boards, and the program's shared
 		/// state as at its start.
 		/// </summary>
