@@ -69,15 +69,12 @@ namespace Chart_Recorder
 		#endregion
 
 		/// <summary>
-		/// Title, trace count and legend come from the process's output setup.
+		/// Title and legend, a trace per channel description, come from the process's output setup.
 		/// </summary>
 		public void Configure(OUTPUT_SETUP output)
 		{
-			string[] names = new string[output.count];
-			for(int i=0;i<output.count;i++)
-				names[i] = (i < output.description.Count) ? (string)output.description[i] : "";
 			this.Text = output.title;
-			stripChart.SetTraces(names);
+			stripChart.SetTraces((string[])output.description.ToArray(typeof(string)));
 		}
 
 		public int ChartMax
