@@ -1013,6 +1013,14 @@ namespace Chart_Recorder
 				// The PROJECT record is written with XmlSerializer, while events and processes go
 				// to separate files written by hand. LoadProject reads these files back in the
 				// same two ways.
+				// The project file names the used processes, whatever their slots, in slot order.
+				int count = 0;
+				m_project.processname = new string[10];
+				for(int n = 0; n < m_process.Length; n++)
+				{
+					if(m_process[n].used)
+						m_project.processname[count++] = m_process[n].name;
+				}
 				TextWriter textwriter = new StreamWriter(m_projectDirectory + m_project.file);
 				serializer.Serialize(textwriter, m_project);
 				textwriter.Close();
@@ -1063,8 +1071,10 @@ namespace Chart_Recorder
 				writer.Close();
 				/* Send each process to its .crc file*/
 				
-				for(int n = 0; n < m_project.processCount; n++)
+				for(int n = 0; n < m_process.Length; n++)
 				{
+					if(m_process[n].used == false)
+						continue;
 					// Each process file is named after the process. Two processes with the same
 					// name would write to the same file.
 					writer = new XmlTextWriter(m_projectDirectory + m_process[n].name + ".crc", System.Text.Encoding.UTF8);
@@ -1204,6 +1214,11 @@ namespace Chart_Recorder
 							// missing, the count from any earlier read is used.
 							for(i = 0; i < temp_count; i++)
 							{
+								// Each event is read into an empty one, so a field saved empty
+								// comes back empty.
+								temp_Event = new EVENT();
+								temp_Event.description = temp_Event.SMTP = temp_Event.emailSender = temp_Event.emailReceiver = "";
+								temp_Event.subject = temp_Event.message = temp_Event.directory = temp_Event.application = temp_Event.argument = "";
 								binloop = false;
 								while(!binloop)
 								{
@@ -1386,10 +1401,7 @@ namespace Chart_Recorder
 							
 											// An event is added to the list when its argument is
 											// read, empty or not, so argument must stay the last
-											// field SaveProject writes for each event. The same
-											// EVENT value is reused for every event, so a field
-											// missing from one event keeps the value of the one
-											// before.
+											// field SaveProject writes for each event.
 											if(empty || reader.NodeType == XmlNodeType.Text)
 											{
 												temp_Event.argument = empty ? "" : reader.Value;
@@ -1662,8 +1674,8 @@ namespace Chart_Recorder
 													// A channel is added only when its multiplier text
 													// is read, so multiplier must stay the last field
 													// written per channel. temp_Channel is reused across
-													// channels and processes in the same way temp_Event
-													// is.
+													// channels and processes, so a field missing from one
+													// channel keeps the value of the one before.
 													if(reader.NodeType == XmlNodeType.Text)
 													{
 														temp_Channel.multiplier = XmlConvert.ToSingle(reader.Value);
@@ -1870,8 +1882,8 @@ namespace Chart_Recorder
 					DelIteM[i].Visible = false;
 				}
 			}
-			// The combo box must have a selection before the timer asks for counts by its selected
-			// index.
+			// The combo box must have a selection before the timer asks for the counts of the
+			// selected process.
 			if(m_processCount > 0)
 				cbbProcess.SelectedIndex = 0;
 		}
@@ -2088,8 +2100,8 @@ namespace Chart_Recorder
 					AddHistory("Add process canceled");
 				}
 				frmConfigPr.Dispose();
-				// processCount is what SaveProject and LoadProject loop over, so it is kept equal
-				// to m_processCount after each add.
+				// processCount goes into the project file and is what LoadProject loops over, so it
+				// is kept equal to m_processCount after each add.
 				m_project.processCount = m_processCount;
 
 				
@@ -2272,14 +2284,21 @@ namespace Chart_Recorder
 		private void timer1_Tick(object sender, System.EventArgs e)
 		{
 			TimeSpan RunTime;
+			int i;
+			int index = 0;
 			
 			/* update the error count */
 			if(m_processCount > 0)
 			{
-				// The selected combo index is used as the worker's process index. This holds only
-				// while the used processes sit in slots 0 up to count - 1, in the same order.
-				lblError.Text = m_workerProcess.GetErrorCount(cbbProcess.SelectedIndex).ToString();
-				lblSamples.Text = m_workerProcess.GetSampleCount(cbbProcess.SelectedIndex).ToString();
+				// The combo box lists the used processes by name. As in the edit and delete
+				// handlers, the slot is found by that name, and the worker keeps the same slots.
+				for(i = 0; i < m_process.Length; i++)
+				{
+					if(m_process[i].used && m_process[i].name == cbbProcess.Text)
+						index = i;
+				}
+				lblError.Text = m_workerProcess.GetErrorCount(index).ToString();
+				lblSamples.Text = m_workerProcess.GetSampleCount(index).ToString();
 			}
 			if(m_started == true)
 			{

@@ -33,6 +33,8 @@ namespace Chart_Recorder.Tests
 				Get<TextBox>(f, "txtDirectory").Text = "/tmp";
 				Get<TextBox>(f, "txtApplication").Text = "/bin/true";
 				Get<TextBox>(f, "txtArgument").Text = "-v";
+				// Saved with its fields empty after one that has them.
+				Click(f, "btnAdd");
 				Click(f, "btnOK");
 			}));
 			Click(main, "mnuEvents");
@@ -105,6 +107,37 @@ namespace Chart_Recorder.Tests
 				Assert.Equal("first", Worker(0).chart.Text);
 				Assert.Equal(20, Worker(0).chart.ChartMax);
 				Assert.Equal("second", Worker(1).chart.Text);
+			}
+		}
+
+		[Fact]
+		public void AfterTheFirstProcessIsDeletedTheSecondIsShownSavedAndOpened()
+		{
+			Fresh();
+			using (frmMain main = NewProject("demo"))
+			{
+				AddProcess(main, "a", f => AddChannel(f, 0, 0, 0));
+				AddProcess(main, "b", f => { AddChannel(f, 1, 0, 0); Interval(f, 0, 5); });
+				Answer(typeof(MessageBox), (Action<Form>)(f => f.DialogResult = DialogResult.Yes));
+				Click(main, "del0");
+				Click(main, "btnStart");
+				Pump(1200);
+				Click(main, "btnStop");
+				Pump(1100);
+				Assert.NotEqual(0, Worker(1).sample_count);
+				Assert.Equal(Worker(1).sample_count.ToString(), Get<Label>(main, "lblSamples").Text);
+
+				Click(main, "mnuSave");
+				Assert.Contains("Project saved", History(main));
+				Click(main, "btnCloseProject");
+				Get<OpenFileDialog>(main, "openFileDialog1").FileName = Path.GetFullPath(frmMain.m_projectDirectory + "demo.crp");
+				Answer(typeof(CommonDialog), (Action<Form>)AcceptFile);
+				Click(main, "btnOpenProject");
+				Assert.Contains("Project loaded", History(main));
+				Assert.Equal("1", Get<Label>(main, "lblProcessCount").Text);
+				Assert.Equal("b", Worker(0).chart.Text);
+				Assert.Equal(BOARD2, ((INPUT_CHANNEL)Worker(0).listchan[0]).serial_number);
+				Assert.False(Worker(1).used);
 			}
 		}
 
