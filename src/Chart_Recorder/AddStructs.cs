@@ -112,6 +112,16 @@ namespace Chart_Recorder
         public string directory;
         public string application;
         public string argument;
+        /// <summary>
+        /// An event that does nothing yet: its texts empty, its flags and numbers zero.
+        /// </summary>
+        public EVENT(string d)
+        {
+            this = new EVENT();
+            description = d;
+            SMTP = emailSender = emailReceiver = subject = message = "";
+            directory = application = argument = "";
+        }
     }
 
     /// <summary>

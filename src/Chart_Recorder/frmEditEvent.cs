@@ -647,8 +647,7 @@ namespace Chart_Recorder
 		/// </summary>
 		private void btnAdd_Click(object sender, System.EventArgs e)
 		{
-			EVENT temp = new EVENT();
-			temp.description = "Event " + m_events.Count.ToString();
+			EVENT temp = new EVENT("Event " + m_events.Count.ToString());
 			temp.chan_type = CONSTANT.INPUT_TYPE.DIO;
 			temp.trigger = true;
 			if (m_devspec.Length > 0)
@@ -660,8 +659,6 @@ namespace Chart_Recorder
 						temp.port_number = j;
 				}
 			}
-			temp.SMTP = temp.emailSender = temp.emailReceiver = temp.subject = temp.message = "";
-			temp.directory = temp.application = temp.argument = "";
 
 			m_events.Add(temp);
 			listEvents.Items.Add(temp.description);

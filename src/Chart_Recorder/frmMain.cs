@@ -1216,9 +1216,7 @@ namespace Chart_Recorder
 							{
 								// Each event is read into an empty one, so a field saved empty
 								// comes back empty.
-								temp_Event = new EVENT();
-								temp_Event.description = temp_Event.SMTP = temp_Event.emailSender = temp_Event.emailReceiver = "";
-								temp_Event.subject = temp_Event.message = temp_Event.directory = temp_Event.application = temp_Event.argument = "";
+								temp_Event = new EVENT("");
 								binloop = false;
 								while(!binloop)
 								{
