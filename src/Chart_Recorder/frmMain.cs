@@ -1508,6 +1508,10 @@ namespace Chart_Recorder
 									// the number of chan elements actually present.
 									for(i = 0; i < temp_count; i++)
 									{
+										// Each channel is read into an empty one, so a description
+										// saved empty comes back empty.
+										temp_Channel = new INPUT_CHANNEL();
+										temp_Channel.description = "";
 										binloop = false;
 										while(!binloop)
 										{
@@ -1671,9 +1675,7 @@ namespace Chart_Recorder
 							
 													// A channel is added only when its multiplier text
 													// is read, so multiplier must stay the last field
-													// written per channel. temp_Channel is reused across
-													// channels and processes, so a field missing from one
-													// channel keeps the value of the one before.
+													// written per channel.
 													if(reader.NodeType == XmlNodeType.Text)
 													{
 														temp_Channel.multiplier = XmlConvert.ToSingle(reader.Value);

@@ -50,6 +50,9 @@ namespace Chart_Recorder.Tests
 				Get<ComboBox>(f, "cbbEventLow").SelectedIndex = 2;
 				AddChannel(f, 0, 2, 2);
 				Get<ComboBox>(f, "cbbSetting1").SelectedIndex = 3;
+				// Saved with its description empty after one that has it.
+				AddChannel(f, 0, 0, 2);
+				Type(f, "txtDescription", "");
 				Interval(f, 1, 5);
 				Get<NumericUpDown>(f, "numMax").Value = 20;
 				Get<NumericUpDown>(f, "numMin").Value = -5;
@@ -103,6 +106,7 @@ namespace Chart_Recorder.Tests
 				Click(main, "btnOpenProject");
 				Assert.Contains("Project loaded", History(main));
 				Assert.Equal(saved, State());
+				Assert.Equal("", ((INPUT_CHANNEL)Worker(0).listchan[2]).description);
 				Assert.Equal("2", Get<Label>(main, "lblProcessCount").Text);
 				Assert.Equal("first", Worker(0).chart.Text);
 				Assert.Equal(20, Worker(0).chart.ChartMax);
