@@ -16,7 +16,6 @@ namespace Chart_Recorder
 		private System.Windows.Forms.GroupBox groupEvents;
 		private System.Windows.Forms.ListBox listEvents;
 		private System.Windows.Forms.Button btnAdd;
-		private System.Windows.Forms.Button btnRemove;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.TextBox txtDescription;
 		private System.Windows.Forms.GroupBox groupHardware;
@@ -93,7 +92,6 @@ namespace Chart_Recorder
 			this.groupEvents = new System.Windows.Forms.GroupBox();
 			this.listEvents = new System.Windows.Forms.ListBox();
 			this.btnAdd = new System.Windows.Forms.Button();
-			this.btnRemove = new System.Windows.Forms.Button();
 			this.label1 = new System.Windows.Forms.Label();
 			this.txtDescription = new System.Windows.Forms.TextBox();
 			this.groupHardware = new System.Windows.Forms.GroupBox();
@@ -139,7 +137,6 @@ namespace Chart_Recorder
 			// 
 			this.groupEvents.Controls.Add(this.listEvents);
 			this.groupEvents.Controls.Add(this.btnAdd);
-			this.groupEvents.Controls.Add(this.btnRemove);
 			this.groupEvents.Location = new System.Drawing.Point(8, 8);
 			this.groupEvents.Name = "groupEvents";
 			this.groupEvents.Size = new System.Drawing.Size(200, 368);
@@ -164,16 +161,6 @@ namespace Chart_Recorder
 			this.btnAdd.TabIndex = 2;
 			this.btnAdd.Text = "Add";
 			this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
-			// 
-			// btnRemove
-			// 
-			this.btnRemove.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.btnRemove.Location = new System.Drawing.Point(104, 332);
-			this.btnRemove.Name = "btnRemove";
-			this.btnRemove.Size = new System.Drawing.Size(88, 23);
-			this.btnRemove.TabIndex = 3;
-			this.btnRemove.Text = "Remove";
-			this.btnRemove.Click += new System.EventHandler(this.btnRemove_Click);
 			// 
 			// label1
 			// 
@@ -663,21 +650,6 @@ namespace Chart_Recorder
 			m_events.Add(temp);
 			listEvents.Items.Add(temp.description);
 			listEvents.SelectedIndex = listEvents.Items.Count - 1;
-		}
-
-		/// <summary>
-		/// Channels keep the position of their events, so the events after it move up one
-		/// </summary>
-		private void btnRemove_Click(object sender, System.EventArgs e)
-		{
-			int index = listEvents.SelectedIndex;
-			if (index < 0)
-				return;
-
-			m_events.RemoveAt(index);
-			listEvents.Items.RemoveAt(index);
-			if (listEvents.Items.Count > 0)
-				listEvents.SelectedIndex = 0;
 		}
 	}
 }
