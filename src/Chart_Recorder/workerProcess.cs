@@ -21,8 +21,9 @@ namespace Chart_Recorder
 	public class workerprocess
 	{
 		public static int MAX_PROCESSES = 10;
-		private static Queue m_processQueue = new Queue(10);	
-		private static Queue m_eventQueue = new Queue(10);	
+		// The timer and sampling threads fill the queues while the worker threads empty them.
+		private static Queue m_processQueue = Queue.Synchronized(new Queue(10));	
+		private static Queue m_eventQueue = Queue.Synchronized(new Queue(10));	
 		private static Mutex m_mutexQueue = new Mutex();
 		private static bool m_busy = false;
 		private static Mutex m_mutex = new Mutex();
@@ -94,7 +95,10 @@ namespace Chart_Recorder
 			for(int i=0;i<MAX_PROCESSES;i++)
 			{
 				if(m_process[i].used == true)
+				{
 					m_process[i].chart.Close();
+					m_process[i].used = false;
+				}
 			}
 			m_processCount = 0;
 			return true;
@@ -150,13 +154,11 @@ namespace Chart_Recorder
 					m_process[i].writefile.TimeStamp = true;
 					m_process[i].writefile.Append = true;
 
-					break;
+					m_processCount++;
+					return true;
 				}
 			}
-			// The count is incremented even when no free slot was found and the loop ended without
-			// adding.
-			m_processCount++;
-			return true;
+			return false;
 		}
 
 		/***********************************************************
@@ -339,13 +341,13 @@ namespace Chart_Recorder
 
 					// wait for threads to terminate
 					m_procThread.Join();
+					m_eventThread.Join();
 
 					// Stop timer
 					m_timer.Stop();
 
 					m_status = PROCESS_STATUS.STOP;		// Set to stop
-					// Returns the previous status; only the queue thread is joined here, and the
-					// event thread exits on its own when it sees m_run cleared.
+					// Returns the previous status, once both threads have seen m_run cleared.
 					return PROCESS_STATUS.RUN;
 				default:
 					return PROCESS_STATUS.NO_CONFIG;
@@ -465,7 +467,7 @@ namespace Chart_Recorder
 			while(true)
 			{
 				// Process Que
-				for(int i=0;i<m_eventQueue.Count;i++)
+				while(m_eventQueue.Count > 0)
 				{
 					int val = (int)m_eventQueue.Dequeue();
 					if(val >= 0)
@@ -482,7 +484,10 @@ namespace Chart_Recorder
 							m_eventLogFile.WriteLine(log);
 							m_eventLogFile.Close();
 						}
-						catch{continue;}
+						catch (Exception ex)
+						{
+							Console.WriteLine("Error - " + ex.ToString());
+						}
 
 						if(ev.hardwareActive == true)
 						{
@@ -560,7 +565,7 @@ namespace Chart_Recorder
 			while(true)
 			{
 				// Process Que
-				for(int i=0;i<m_processQueue.Count;i++)
+				while(m_processQueue.Count > 0)
 				{
 					int val = (int)m_processQueue.Dequeue();
 					Console.WriteLine(val.ToString());

@@ -108,6 +108,22 @@ namespace Chart_Recorder.Tests
 		}
 
 		[Fact]
+		public void AnEventThatCannotBeLoggedStillSetsTheLine()
+		{
+			Fresh();
+			using (new frmMain())
+			{
+				workerprocess worker = new workerprocess();
+				worker.EditEventList(new ArrayList { Hardware("line", 1, 0, false) }, frmMain.m_DeviceSpec, frmMain.m_projectDirectory + "events.csv");
+				File.Delete(frmMain.m_projectDirectory + "events.csv");
+				Directory.CreateDirectory(frmMain.m_projectDirectory + "events.csv");
+				Get<Queue>(typeof(workerprocess), "m_eventQueue").Enqueue(0);
+				worker.ThreadEventQueue();
+				Assert.Equal(1, Port(BOARD1, 1));
+			}
+		}
+
+		[Fact]
 		public void AFailedMailStillLogsAndStartsTheProgram()
 		{
 			string dir = Fresh();
