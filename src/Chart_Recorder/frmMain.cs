@@ -1850,9 +1850,9 @@ namespace Chart_Recorder
 			DelIteM[8] = del8;
 			DelIteM[9] = del9;
 
-			// m_process is always assigned an array, so this enables the Project menu on the first
-			// refresh.
-			if(m_process != null)
+			// The Project menu is enabled once a project, new or opened, has its process name
+			// array, which Add process writes to.
+			if(m_project.processname != null)
 				mnuProject.Enabled = true;
 			else
 				mnuProject.Enabled = false;

@@ -105,6 +105,7 @@ namespace Chart_Recorder.Tests
 				Answer(typeof(CommonDialog), (Action<Form>)AcceptFile);
 				Click(main, "btnOpenProject");
 				Assert.Contains("Project loaded", History(main));
+				Assert.True(Get<MenuItem>(main, "mnuProject").Enabled);
 				Assert.Equal(saved, State());
 				Assert.Equal("", ((INPUT_CHANNEL)Worker(0).listchan[2]).description);
 				Assert.Equal("2", Get<Label>(main, "lblProcessCount").Text);

@@ -26,6 +26,10 @@ namespace Chart_Recorder.Tests
 				DEVICE_SPEC b = frmMain.m_DeviceSpec[0];
 				Assert.Equal(new int[] { BOARD1, 6, 2, 3, 2, 2, 6 }, new int[] { b.serialnumber, b.ADC_count, b.DAC_count, b.DIO_count, b.CT_count, b.TMP_count, b.tmp_offset });
 				Assert.Equal(new int[] { 1, 2, 3 }, Array.ConvertAll(b.dio, d => d.status));
+
+				// Close with no project open leaves the Project menu, and Add process, off.
+				Click(main, "btnCloseProject");
+				Assert.False(Get<MenuItem>(main, "mnuProject").Enabled);
 			}
 		}
 
