@@ -1703,6 +1703,20 @@ namespace Chart_Recorder
 												m_process[n].output = temp_Output;
 											}
 										}
+										if((reader.NodeType == XmlNodeType.Element) && (reader.Name == "heigth"))
+										{
+											if(!reader.Read())
+												throw new ApplicationException();
+											if(reader.NodeType == XmlNodeType.Text)
+												m_process[n].output.height = XmlConvert.ToInt32(reader.Value);
+										}
+										if((reader.NodeType == XmlNodeType.Element) && (reader.Name == "width"))
+										{
+											if(!reader.Read())
+												throw new ApplicationException();
+											if(reader.NodeType == XmlNodeType.Text)
+												m_process[n].output.width = XmlConvert.ToInt32(reader.Value);
+										}
 									}
 								}
 							}
