@@ -22,9 +22,10 @@ namespace Chart_Recorder
             // only as false, so the cause is lost.
             try
             {
-                // A new client is built on every send from the current server setting.
-                smtpclient = new SmtpClient(setup.smtp);
-                smtpclient.Send(setup.from, setup.to, setup.subject, message);
+                // A new client is built on every send from the current server setting, and is
+                // disposed after it.
+                using(smtpclient = new SmtpClient(setup.smtp))
+                    smtpclient.Send(setup.from, setup.to, setup.subject, message);
             }
             catch
             {

@@ -1000,6 +1000,8 @@ namespace Chart_Recorder
 		{
 			
 			bool failed = false;
+			XmlTextWriter writer = null;
+			TextWriter textwriter = null;
 
 			// No save happens until a project has been created or opened. After CloseProject the
 			// file is an empty string rather than null.
@@ -1008,7 +1010,6 @@ namespace Chart_Recorder
 			try		
 			{
 			
-				XmlTextWriter writer;
 				XmlSerializer serializer = new XmlSerializer(typeof(PROJECT));
 				// The PROJECT record is written with XmlSerializer, while events and processes go
 				// to separate files written by hand. LoadProject reads these files back in the
@@ -1021,7 +1022,7 @@ namespace Chart_Recorder
 					if(m_process[n].used)
 						m_project.processname[count++] = m_process[n].name;
 				}
-				TextWriter textwriter = new StreamWriter(m_projectDirectory + m_project.file);
+				textwriter = new StreamWriter(m_projectDirectory + m_project.file);
 				serializer.Serialize(textwriter, m_project);
 				textwriter.Close();
 
@@ -1134,7 +1135,11 @@ namespace Chart_Recorder
 			catch 
 			{
 				// Any failure while writing stops the save at that point. Files already written
-				// stay on disk.
+				// stay on disk, and the file being written is closed.
+				if(textwriter != null)
+					textwriter.Close();
+				if(writer != null)
+					writer.Close();
 				failed = true;
 				AddHistory("Fialed to save project");
 				MessageBox.Show("Fail to save project");
@@ -2019,6 +2024,7 @@ namespace Chart_Recorder
 					index = newProcessIndex;
 					return true;
 				}
+				frmNewPr.Dispose();
 
 				
 			}
@@ -2317,9 +2323,9 @@ namespace Chart_Recorder
 			if(m_started == true)
 			{
 				RunTime = System.DateTime.Now - m_starttime;
-				// Hours does not include whole days. For example, 1 day 2 h 5 min 9 s shows as
-				// 02:05:09.
-				lblDuration.Text = RunTime.Hours.ToString("##00") + ":" + RunTime.Minutes.ToString("00") + ":" + RunTime.Seconds.ToString("00");
+				// TotalHours includes whole days. For example, 1 day 2 h 5 min 9 s shows as
+				// 26:05:09.
+				lblDuration.Text = ((int)RunTime.TotalHours).ToString("##00") + ":" + RunTime.Minutes.ToString("00") + ":" + RunTime.Seconds.ToString("00");
 			}  
 		}
 		//*****************************************************************************************************
