@@ -254,7 +254,7 @@ namespace EDRE
         public static int CT_CLK_2MHZ = 1;
         public static int CT_CLK_40MHZ = 5;
         public static int CT_CLK_8MHZ = 2;
-        public static int CT_CLK_EXT = 0;
+        public static int CT_CLK_EXT = 1;
         public static int CT_CLK_EX = 1;
         public static int CT_CLK_INT = 0;
         public static int CT_GATE_DISABLE = 0;
