@@ -66,7 +66,9 @@ namespace Chart_Recorder.Tests
 			using (frmMain main = NewProject("demo"))
 			{
 				object tag = null;
-				AddProcess(main, "first", f => AddChannel(f, 0, 2, 0));
+				AddProcess(main, "first", f => { AddChannel(f, 0, 2, 0); AddChannel(f, 0, 2, 2); });
+				// The channel on port 2 keeps that port's own direction, in and out.
+				Assert.Equal(3, frmMain.m_DeviceSpec[0].dio[2].status);
 				Answer(typeof(frmProcessConfig), (Action<Form>)(f =>
 				{
 					tag = Get<TreeView>(f, "devTree").Nodes[0].Nodes[2].Nodes[1].Tag;
