@@ -12,7 +12,7 @@ namespace Chart_Recorder
         public static Chart_Recorder.Trigger trigger;
         private static long _interval;
         private static float _counter;
-        private Thread t;
+        private Thread thread;
         private static bool _run;
         private static Mutex mut = new Mutex();
 
@@ -23,38 +23,38 @@ namespace Chart_Recorder
 
         public void ThreadProc()
         {
-            bool flag;
+            bool run;
+            DateTime last;
             DateTime now;
-            DateTime time2;
-            long z = 0L;
-            now = DateTime.Now;
+            long overshoot = 0L;
+            last = DateTime.Now;
             do
             {
-                time2 = DateTime.Now;
-                // The late overshoot z shortens the next wait, so drift does not pile up over many
+                now = DateTime.Now;
+                // The late overshoot shortens the next wait, so drift does not pile up over many
                 // ticks.
-                if ((time2.Ticks - now.Ticks) >= (_interval - z))
+                if ((now.Ticks - last.Ticks) >= (_interval - overshoot))
                 {
-                    // Example: interval 1,000,000 ticks and 1,030,000 elapsed gives z 30,000, so
-                    // the next tick waits 970,000.
-                    z = (time2.Ticks - now.Ticks) - (_interval - z);
+                    // Example: interval 1,000,000 ticks and 1,030,000 elapsed gives an overshoot of
+                    // 30,000, so the next tick waits 970,000.
+                    overshoot = (now.Ticks - last.Ticks) - (_interval - overshoot);
                     // Adds elapsed time in whole intervals, so a late tick counts as slightly more
                     // than one.
-                    _counter += ((float) (time2.Ticks - now.Ticks)) / _interval;
+                    _counter += ((float) (now.Ticks - last.Ticks)) / _interval;
                     // BeginInvoke does not wait for the handler, so a slow sampling step never
                     // holds up the timer loop.
                     trigger.BeginInvoke(null, null);
-                    now = time2;
+                    last = now;
                 }
                 // Sleeping 1 ms keeps the poll loop from spinning a whole core; it also limits how
                 // exactly a tick can land.
                 Thread.Sleep(1);
                 // The run flag is read under the mutex that Stop uses to clear it.
                 mut.WaitOne();
-                flag = _run;
+                run = _run;
                 mut.ReleaseMutex();
             }
-            while (flag);
+            while (run);
         }
 
         /// <summary>
@@ -66,9 +66,9 @@ namespace Chart_Recorder
             _counter = 0f;
             _run = true;
             mut.ReleaseMutex();
-            this.t = new Thread(new ThreadStart(this.ThreadProc));
-            this.t.Name = "Chart Recorder Timer";
-            this.t.Start();
+            this.thread = new Thread(new ThreadStart(this.ThreadProc));
+            this.thread.Name = "Chart Recorder Timer";
+            this.thread.Start();
         }
 
         /// <summary>
@@ -86,18 +86,18 @@ namespace Chart_Recorder
             {
                 _run = false;
                 mut.ReleaseMutex();
-                this.t.Join();
+                this.thread.Join();
             }
         }
 
         /// <summary>
-        /// Interval is in milliseconds; one millisecond is 10,000 DateTime ticks (0x2710).
+        /// Interval is in milliseconds; _interval holds the same time in DateTime ticks.
         /// </summary>
         public long Interval
         {
             get
             {
-                return (_interval / 0x2710L);
+                return (_interval / TimeSpan.TicksPerMillisecond);
             }
             set
             {
@@ -107,7 +107,7 @@ namespace Chart_Recorder
                 {
                     value = 100L;
                 }
-                _interval = value * 0x2710L;
+                _interval = value * TimeSpan.TicksPerMillisecond;
             }
         }
     }
