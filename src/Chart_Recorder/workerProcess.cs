@@ -396,9 +396,9 @@ namespace Chart_Recorder
 					max = testrun[i];
 			}
 
-			// Ticks are 100 ns, so dividing by 10000 gives milliseconds; the integer division
-			// happens before the 1.1 margin, e.g. 123456 ticks gives 12 ms, then 13.
-			return (long)(max / 10000 * 1.1);
+			// Ticks are 100 ns, so dividing by TicksPerMillisecond gives milliseconds; the integer
+			// division happens before the 1.1 margin, e.g. 123456 ticks gives 12 ms, then 13.
+			return (long)(max / TimeSpan.TicksPerMillisecond * 1.1);
 		}
 
 		/***********************************************************
@@ -502,15 +502,15 @@ namespace Chart_Recorder
 							{
 								// A pulse writes the changed bit, waits about 1 ms, then writes
 								// back the stored value, which is left unchanged.
-								API.EDRE_DioWrite(ev.serial_number, ev.port_number, (int)chanvalue);
+								API.EDRE_DioWrite(ev.serial_number, ev.port_number, chanvalue);
 								Thread.Sleep(1);
 								chanvalue = m_devspec[DevIndex(ev.serial_number)].dio[ev.port_number].dio;
-								API.EDRE_DioWrite(ev.serial_number, ev.port_number, (int)chanvalue);
+								API.EDRE_DioWrite(ev.serial_number, ev.port_number, chanvalue);
 							}
 							else
 							{// Just write the value & update.
-								API.EDRE_DioWrite(ev.serial_number, ev.port_number, (int)chanvalue);
-								m_devspec[DevIndex(ev.serial_number)].dio[ev.port_number].dio = (int)chanvalue;
+								API.EDRE_DioWrite(ev.serial_number, ev.port_number, chanvalue);
+								m_devspec[DevIndex(ev.serial_number)].dio[ev.port_number].dio = chanvalue;
 							}
 						}
 
@@ -591,12 +591,9 @@ namespace Chart_Recorder
 		public static void TimerWorker(PROCESS proc)
 		{
 			float[] results;
-			int response, chanvalue;
-			int nInput, i;
+			int chanvalue;
+			int nInput;
 			int nStatus = 0;
-
-			ArrayList processList = proc.listchan;
-			long count = processList.Count;
 
 			// If busy flag is set then ignore this timer callback
 			m_mutex.WaitOne();
@@ -612,8 +609,7 @@ namespace Chart_Recorder
 			m_mutex.ReleaseMutex();
 
 			// Acquire the data
-			results = new float[count];
-			response = 0;
+			results = new float[proc.listchan.Count];
 			chanvalue = 0;
 			nStatus = 0;
 			for(nInput=0;nInput<proc.listchan.Count;nInput++)
@@ -639,9 +635,10 @@ namespace Chart_Recorder
 					case EDRE.CONSTANT.INPUT_TYPE.TMP:
 						int boardid;
 						int brdtype = API.EDRE_Query(chan.serial_number, EDRE.QUERY.BRDTYPE, 0);
-						// Boards with a type below 0x1000 have one cold-junction channel; others
-						// have one per group of 8 thermocouple channels.
-						if(brdtype < 0x1000)	// For UDAC boards
+						// Boards with a type below the serial and USB codes (0x1000) have one
+						// cold-junction channel; others have one per group of 8 thermocouple
+						// channels.
+						if(brdtype < BOARDTYPE.EDRE_SRL_DEVOFFSET)	// For UDAC boards
 						{
 							boardid = API.EDRE_Query(chan.serial_number, EDRE.QUERY.ADAMBCHAN, 0);
 						}
