@@ -188,7 +188,7 @@ namespace Chart_Recorder
             file = "";
             log = "";
             processCount = 0;
-            processname = new string[10];
+            processname = new string[workerprocess.MAX_PROCESSES];
             eventname = "";
         }
     }

@@ -23,7 +23,7 @@ namespace Chart_Recorder
 		//Param
 		public static DEVICE_SPEC[] m_DeviceSpec;
 		
-        private static PROCESS[] m_process = new PROCESS[10];
+        private static PROCESS[] m_process = new PROCESS[workerprocess.MAX_PROCESSES];
 		private static PROJECT m_project;
 		private static ArrayList m_events = new ArrayList();
 
@@ -269,7 +269,7 @@ namespace Chart_Recorder
 			// 
 			this.btnOpenProject.Index = 1;
 			this.btnOpenProject.Text = "&Open project";
-			this.btnOpenProject.Click += new System.EventHandler(this.menuItem10_Click);
+			this.btnOpenProject.Click += new System.EventHandler(this.btnOpenProject_Click);
 			// 
 			// menuItem11
 			// 
@@ -1016,7 +1016,7 @@ namespace Chart_Recorder
 				// same two ways.
 				// The project file names the used processes, whatever their slots, in slot order.
 				int count = 0;
-				m_project.processname = new string[10];
+				m_project.processname = new string[workerprocess.MAX_PROCESSES];
 				for(int n = 0; n < m_process.Length; n++)
 				{
 					if(m_process[n].used)
@@ -1157,11 +1157,10 @@ namespace Chart_Recorder
 			int n;
 			int temp_count = 0;
 			int i = 0;
-			int j = 0;
 			EVENT temp_Event = new EVENT();
 			INPUT_CHANNEL temp_Channel = new INPUT_CHANNEL();
 			OUTPUT_SETUP temp_Output;
-			string str;
+			string filename;
 			bool binloop;
 			bool LoadFailed = false;
 			
@@ -1170,7 +1169,7 @@ namespace Chart_Recorder
 			TextReader textreader = null;
 			if(openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
-				str = openFileDialog1.FileName;
+				filename = openFileDialog1.FileName;
 				// The open project is closed before the file is parsed. A load that fails part way
 				// therefore leaves an emptied project.
 				CloseProject();
@@ -1178,7 +1177,7 @@ namespace Chart_Recorder
 				try
 				{
 					XmlSerializer serializer = new XmlSerializer(typeof(PROJECT));
-					textreader = new StreamReader(str);
+					textreader = new StreamReader(filename);
 					m_project = (PROJECT)serializer.Deserialize(textreader);
 					textreader.Close();
 			
@@ -1845,29 +1844,29 @@ namespace Chart_Recorder
 		private void UpdateDisplayInfo()
 		{
 			int i;
-			MenuItem[] EditIteM = new MenuItem[10];
-			EditIteM[0] = edt0;
-			EditIteM[1] = edt1;
-			EditIteM[2] = edt2;
-			EditIteM[3] = edt3;
-			EditIteM[4] = edt4;
-			EditIteM[5] = edt5;
-			EditIteM[6] = edt6;
-			EditIteM[7] = edt7;
-			EditIteM[8] = edt8;
-			EditIteM[9] = edt9;
+			MenuItem[] EditItem = new MenuItem[10];
+			EditItem[0] = edt0;
+			EditItem[1] = edt1;
+			EditItem[2] = edt2;
+			EditItem[3] = edt3;
+			EditItem[4] = edt4;
+			EditItem[5] = edt5;
+			EditItem[6] = edt6;
+			EditItem[7] = edt7;
+			EditItem[8] = edt8;
+			EditItem[9] = edt9;
 			
-			MenuItem[] DelIteM = new MenuItem[10];
-			DelIteM[0] = del0;
-			DelIteM[1] = del1;
-			DelIteM[2] = del2;
-			DelIteM[3] = del3;
-			DelIteM[4] = del4;
-			DelIteM[5] = del5;
-			DelIteM[6] = del6;
-			DelIteM[7] = del7;
-			DelIteM[8] = del8;
-			DelIteM[9] = del9;
+			MenuItem[] DelItem = new MenuItem[10];
+			DelItem[0] = del0;
+			DelItem[1] = del1;
+			DelItem[2] = del2;
+			DelItem[3] = del3;
+			DelItem[4] = del4;
+			DelItem[5] = del5;
+			DelItem[6] = del6;
+			DelItem[7] = del7;
+			DelItem[8] = del8;
+			DelItem[9] = del9;
 
 			// The Project menu is enabled once a project, new or opened, has its process name
 			// array, which Add process writes to.
@@ -1885,20 +1884,20 @@ namespace Chart_Recorder
 
 			// Menu slot i always shows process slot i. The item Text is the process name, which
 			// the edit and delete handlers match to find the slot.
-			for(i = 0; i < 10; i++)
+			for(i = 0; i < workerprocess.MAX_PROCESSES; i++)
 			{
 				if(m_process[i].used)
 				{
-					EditIteM[i].Visible = true;
-					DelIteM[i].Visible = true;
-					EditIteM[i].Text = m_process[i].name;
-					DelIteM[i].Text = m_process[i].name;
+					EditItem[i].Visible = true;
+					DelItem[i].Visible = true;
+					EditItem[i].Text = m_process[i].name;
+					DelItem[i].Text = m_process[i].name;
 					cbbProcess.Items.Add(m_process[i].name);
 				}
 				else
 				{
-					EditIteM[i].Visible = false;
-					DelIteM[i].Visible = false;
+					EditItem[i].Visible = false;
+					DelItem[i].Visible = false;
 				}
 			}
 			// The combo box must have a selection before the timer asks for the counts of the
@@ -1999,7 +1998,7 @@ namespace Chart_Recorder
 			// The limit of 10 matches the ten edit and delete menu items and the size of
 			// m_process. If no slot is free, newProcessIndex stays 0, which this check keeps from
 			// being used.
-			if(m_processCount < 10)
+			if(m_processCount < workerprocess.MAX_PROCESSES)
 			{
                 
 				
@@ -2086,7 +2085,7 @@ namespace Chart_Recorder
 		//*****************************************************************************************************
 		// Open a project using a child win
 		//*****************************************************************************************************
-		private void menuItem10_Click(object sender, System.EventArgs e)
+		private void btnOpenProject_Click(object sender, System.EventArgs e)
 		{	
 			/* quit if running */
 			if(m_started)
@@ -2152,7 +2151,7 @@ namespace Chart_Recorder
 				m_project.log = frmNew.GetLogName();
                  // A new project starts from a fresh array of ten slots. The worker's own list is
                  // cleared to match.
-                 m_process = new PROCESS[10];
+                 m_process = new PROCESS[workerprocess.MAX_PROCESSES];
 				m_workerProcess.ClearProcesses();
 				listHistory.Items.Clear();
 
@@ -2276,7 +2275,7 @@ namespace Chart_Recorder
 			{
 				case 0:
 					// The toolbar Open makes the menu's "stop first" check.
-					menuItem10_Click(sender, e);
+					btnOpenProject_Click(sender, e);
 					break;
 				case 1:
 					SaveProject();
@@ -2346,7 +2345,7 @@ namespace Chart_Recorder
 		
 
 			/* delete all processes */
-			for(i = 0; i < 10; i++)
+			for(i = 0; i < workerprocess.MAX_PROCESSES; i++)
 			{
 				if(m_process[i].used == true)
 				{
