@@ -106,16 +106,16 @@ namespace Chart_Recorder
 
 			// process.interval counts tenths of a second. For example, 37215 gives 1 hour (36000),
 			// then 2 min (1200), then 1 sec (10), leaving 5 tenths.
-			int seconds = process.interval;
+			int tenths = process.interval;
 			// Each field takes the whole units left after the larger fields are removed. The
 			// results stay within the designer maxima only while interval is below 100 hours.
-			hour.Value = seconds / (36000);
-			seconds = seconds - (int)(hour.Value) * 36000;
-			min.Value = seconds / 600;
-			seconds = seconds - (int)(min.Value) * 600;
-			sec.Value = seconds / 10;
-			seconds = seconds - (int)(sec.Value) * 10;
-			msec.Value = seconds;
+			hour.Value = tenths / (36000);
+			tenths = tenths - (int)(hour.Value) * 36000;
+			min.Value = tenths / 600;
+			tenths = tenths - (int)(min.Value) * 600;
+			sec.Value = tenths / 10;
+			tenths = tenths - (int)(sec.Value) * 10;
+			msec.Value = tenths;
 
 			numMax.Value = m_process.chartmax;
 			numMin.Value = m_process.chartmin;
@@ -876,7 +876,7 @@ namespace Chart_Recorder
 			this.btnHighEvent.Size = new System.Drawing.Size(29, 26);
 			this.btnHighEvent.TabIndex = 7;
 			this.btnHighEvent.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.btnHighEvent.Click += new System.EventHandler(this.btnEventProperties_Click);
+			this.btnHighEvent.Click += new System.EventHandler(this.btnHighEvent_Click);
 			// 
 			// cbActive
 			// 
@@ -1278,7 +1278,7 @@ namespace Chart_Recorder
 					cbbSetting1.SelectedIndex = temp.setting1;
 					// This setting is only shown for counters, and its control allows values from
 					// 0 to 100000.
-					numSetting3.Value = (decimal)temp.setting3;
+					numSetting3.Value = temp.setting3;
 
 					break;
 				case EDRE.CONSTANT.INPUT_TYPE.TMP:
@@ -1623,17 +1623,17 @@ namespace Chart_Recorder
 			{
 				temp.offset = (float)System.Convert.ToDouble(txtOffset.Text);
 			}
-			catch (System.OverflowException exc)
+			catch (System.OverflowException)
 			{
 				txtOffset.Text = "0";
 				temp.offset = 0;
 			}
-			catch (System.FormatException exc)
+			catch (System.FormatException)
 			{
 				txtOffset.Text = "0";
 				temp.offset = 0;
 			}
-			catch (System.ArgumentException exc)
+			catch (System.ArgumentException)
 			{
 				txtOffset.Text = "0";
 				temp.offset = 0;
@@ -1660,17 +1660,17 @@ namespace Chart_Recorder
 			{
 				temp.multiplier = (float)System.Convert.ToDouble(txtMultiplier.Text);
 			}
-			catch (System.OverflowException exc)
+			catch (System.OverflowException)
 			{
 				txtMultiplier.Text = "1";
 				temp.multiplier = 1;
 			}
-			catch (System.FormatException exc)
+			catch (System.FormatException)
 			{
 				txtMultiplier.Text = "1";
 				temp.multiplier = 1;
 			}
-			catch (System.ArgumentException exc)
+			catch (System.ArgumentException)
 			{
 				txtMultiplier.Text = "1";
 				temp.multiplier = 1;
@@ -1684,7 +1684,7 @@ namespace Chart_Recorder
 		/// <summary>
 		/// display properties of the high event...
 		/// </summary>
-		private void btnEventProperties_Click(object sender, System.EventArgs e)
+		private void btnHighEvent_Click(object sender, System.EventArgs e)
 		{
 			// Index 0 is the "no event" entry, so anything below 1 has no properties to show.
 			int index = cbbEventHigh.SelectedIndex - 1;
